@@ -118,8 +118,8 @@ public class RoomGenerationScript : MonoBehaviour
 			// This reuses the x and y parameters as loop counters.
 			for (x = 0; x < width; x++) {
 				
+				current.GetComponent<BuildingBlock> ().Occupant = f.gameObject;
 				for (y = 1; y < length; y++) {
-					current.GetComponent<BuildingBlock> ().Occupant = f.gameObject;
 					
 					// Occupancy runs along the direction clockwise from facing, e.g. facing North
 					// (0) runs East (1).

@@ -1,0 +1,7 @@
+using UnityEngine;
+
+public class SpawningOrigin : MonoBehaviour
+{
+	public int x;
+	public int y;
+}
