@@ -1,5 +1,4 @@
-// A plain stand-in for the Unity engine, which can't run here: only the members that the scripts and
-// the start call. It is not Unity.
+// A plain stand-in for the Unity engine: only the members that the scripts and the start call.
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -23,7 +22,7 @@ namespace UnityEngine
 	{
 		public Vector3 position, eulerAngles, localScale = new Vector3 (1, 1, 1);
 
-		// The scripts turn objects about their own position, so only the angles change.
+		// The scripts turn objects about their own position.
 		public void RotateAround (Vector3 point, Vector3 axis, float angle)
 		{
 			eulerAngles = new Vector3 (eulerAngles.x + axis.x * angle, eulerAngles.y + axis.y * angle, eulerAngles.z + axis.z * angle);
@@ -81,13 +80,13 @@ namespace UnityEngine
 			return c;
 		}
 
-		// Becoming active wakes the components, as Unity does when a scene's object first becomes active.
+		// Waking a scene's object calls its components' Awake.
 		public void SetActive (bool value)
 		{
 			bool waking = value && !activeSelf;
 			activeSelf = value;
 			if (waking) {
-				foreach (Component c in components.ToArray ()) {
+				foreach (Component c in components) {
 					c.GetType ().GetMethod ("Awake", BindingFlags.Instance | BindingFlags.NonPublic)?.Invoke (c, null);
 				}
 			}

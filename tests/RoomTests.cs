@@ -3,8 +3,8 @@ using Xunit;
 
 public class RoomTests
 {
-	// Loads a room scene as the start does: an inactive room object whose fields are set, then woken.
-	static GameManager Load (int x, int y, params Furniture[] furniture)
+	// Loads a room scene as the start does, then walks its tiles from topLeft: south for rows, east along one.
+	static GameObject[,] Load (int x, int y, params Furniture[] furniture)
 	{
 		GameObject tile = new GameObject ();
 		tile.AddComponent<BuildingBlock> ();
@@ -17,7 +17,15 @@ public class RoomTests
 		room.AddComponent<RoomGenerationScript> ().GenericBuildingBlock = tile;
 		room.SetActive (true);
 		Assert.False (tile.activeSelf);
-		return manager;
+		GameObject[,] tiles = new GameObject[x, y];
+		GameObject row = manager.topLeft;
+		for (int j = 0; j < y; j++, row = row.GetComponent<BuildingBlock> ().Borders [2]) {
+			GameObject t = row;
+			for (int i = 0; i < x; i++, t = t.GetComponent<BuildingBlock> ().Borders [1]) {
+				tiles [i, j] = t;
+			}
+		}
+		return tiles;
 	}
 
 	static Furniture Piece (int x, int y, int width, int length, Direction facing)
@@ -33,24 +41,10 @@ public class RoomTests
 		return f;
 	}
 
-	// Walks the tiles from topLeft, south for rows and east along a row.
-	static GameObject[,] Tiles (GameManager room, int x, int y)
-	{
-		GameObject[,] tiles = new GameObject[x, y];
-		GameObject row = room.topLeft;
-		for (int j = 0; j < y; j++, row = row.GetComponent<BuildingBlock> ().Borders [2]) {
-			GameObject t = row;
-			for (int i = 0; i < x; i++, t = t.GetComponent<BuildingBlock> ().Borders [1]) {
-				tiles [i, j] = t;
-			}
-		}
-		return tiles;
-	}
-
 	[Fact]
 	public void LoadingTheSceneBuildsALinkedGrid ()
 	{
-		GameObject[,] t = Tiles (Load (3, 2), 3, 2);
+		GameObject[,] t = Load (3, 2);
 		for (int j = 0; j < 2; j++) {
 			for (int i = 0; i < 3; i++) {
 				GameObject[] b = t [i, j].GetComponent<BuildingBlock> ().Borders;
@@ -70,7 +64,7 @@ public class RoomTests
 		Furniture a = Piece (2, 1, 1, 3, Direction.North);
 		Furniture b = Piece (1, 1, 2, 1, Direction.South);
 		Furniture c = Piece (2, 2, 2, 2, Direction.East);
-		GameObject[,] t = Tiles (Load (3, 3, a, b, c), 3, 3);
+		GameObject[,] t = Load (3, 3, a, b, c);
 		Assert.Same (t [1, 1], c.OriginSquare);
 		Assert.Equal (t [1, 1].transform.position.x, c.transform.position.x);
 		Assert.Equal (t [1, 1].transform.position.z, c.transform.position.z);
