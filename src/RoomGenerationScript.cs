@@ -116,10 +116,10 @@ public class RoomGenerationScript : MonoBehaviour
 			int width = f.width;
 			int length = f.length;
 			// This reuses the x and y parameters as loop counters.
-			for (x = 0; x < width; x++) {
+			for (x = 0; x < width && lastZLineStart != null; x++) {
 				
 				current.GetComponent<BuildingBlock> ().Occupant = f.gameObject;
-				for (y = 1; y < length; y++) {
+				for (y = 1; y < length && current != null; y++) {
 					
 					// Occupancy runs along the direction clockwise from facing, e.g. facing North
 					// (0) runs East (1).

@@ -80,5 +80,8 @@ public class RoomTests
 				Assert.Same (expected [i, j], t [i, j].GetComponent<BuildingBlock> ().Occupant);
 			}
 		}
+		// A piece that runs off the grid marks the tiles that are on it.
+		Furniture d = Piece (1, 1, 2, 3, Direction.West);
+		Assert.Same (d.gameObject, Load (1, 1, d) [0, 0].GetComponent<BuildingBlock> ().Occupant);
 	}
 }
