@@ -59,14 +59,14 @@ public class RoomGenerationScript : MonoBehaviour
 		// Second pass stitches east/west links between neighbouring columns, which the first pass
 		// left only on top tiles.
 		for (int iX = 0; iX < x; iX++) {
-			GameObject upLoneSpace = current.GetComponent<BuildingBlock> ().Borders [1];
+			GameObject eastTile = current.GetComponent<BuildingBlock> ().Borders [1];
 			if(current.GetComponent<BuildingBlock> ().Borders [1]!= null){
 			
-				while (upLoneSpace.GetComponent<BuildingBlock> ().Borders [2] != null) {
+				while (eastTile.GetComponent<BuildingBlock> ().Borders [2] != null) {
 					current = current.GetComponent<BuildingBlock> ().Borders [2];
-					upLoneSpace = upLoneSpace.GetComponent<BuildingBlock> ().Borders [2];
-					current.GetComponent<BuildingBlock> ().Borders [1] = upLoneSpace;
-					upLoneSpace.GetComponent<BuildingBlock> ().Borders [3] = current;
+					eastTile = eastTile.GetComponent<BuildingBlock> ().Borders [2];
+					current.GetComponent<BuildingBlock> ().Borders [1] = eastTile;
+					eastTile.GetComponent<BuildingBlock> ().Borders [3] = current;
 
 				}
 				while (current.GetComponent<BuildingBlock> ().Borders [0] != null) {
@@ -97,7 +97,7 @@ public class RoomGenerationScript : MonoBehaviour
 
 			}
 
-			for (int iXY = 1; iXY < f.gameObject.GetComponent<SpawningOrigin> ().y; iXY++) {
+			for (int iY = 1; iY < f.gameObject.GetComponent<SpawningOrigin> ().y; iY++) {
 
 				current = current.GetComponent<BuildingBlock> ().Borders [2];
 
@@ -106,11 +106,11 @@ public class RoomGenerationScript : MonoBehaviour
 
 			// Rotation is 90 degrees per Direction step, e.g. West (3) turns 270 degrees.
 			f.gameObject.transform.RotateAround (f.gameObject.transform.position, Vector3.up, 90 * ((int)f.facing ));
-			BuildingBlock occuiPiar = current.GetComponent<BuildingBlock> ();
+			BuildingBlock originBlock = current.GetComponent<BuildingBlock> ();
 
-			occuiPiar.Occupant = f.gameObject;
+			originBlock.Occupant = f.gameObject;
 
-			GameObject lastZLineStart = occuiPiar.gameObject;
+			GameObject lastZLineStart = originBlock.gameObject;
 			f.OriginSquare = lastZLineStart;
 
 			int width = f.width;
